@@ -43,7 +43,7 @@ namespace ChecksumMateNamespace
             // Little endian is shown for HEX and big for S19; any other format leaves its part of
             // the text empty.
             string endian = "";
-            if (checksumMate.inputFileFormat == FileFormat.HEX)
+            if (checksumMate.inputFileFormat == FileFormat.Hex)
             {
                 endian = "Input File = Little,   ";
             }
@@ -51,7 +51,7 @@ namespace ChecksumMateNamespace
             {
                 endian = "Input File = Big,   ";
             }
-            if (checksumMate.outputFileFormat == FileFormat.HEX)
+            if (checksumMate.outputFileFormat == FileFormat.Hex)
             {
                 endian += "Output File = Little";
             }
@@ -84,7 +84,7 @@ namespace ChecksumMateNamespace
         {
             string title = "";
             string filter = "";
-            if (checksumMate.inputFileFormat == FileFormat.HEX)
+            if (checksumMate.inputFileFormat == FileFormat.Hex)
             {
                 title = "Browse HEX File";
                 filter = "All file (*.*)|*.*|HEX file (*.hex)|*.hex";
@@ -115,7 +115,7 @@ namespace ChecksumMateNamespace
         {
             string title = "";
             string filter = "";
-            if (checksumMate.outputFileFormat == FileFormat.HEX)
+            if (checksumMate.outputFileFormat == FileFormat.Hex)
             {
                 title = "Browse HEX File";
                 filter = "All file (*.*)|*.*|HEX file (*.hex)|*.hex";
