@@ -255,10 +255,15 @@ namespace ChecksumMateNamespace
             }
             else
             {
-                // Only the size of the immediately preceding block is added here, unlike the
-                // additive path which sums all earlier blocks; both agree when iStartIndex is 1.
-                iStartOffset = (UInt64)(sizeList[iStartIndex - 1]) + (startAddr - (UInt64)startAddrList[iStartIndex]);
-                iEndOffset = (UInt64)(sizeList[iStartIndex - 1]) + (endAddr - (UInt64)startAddrList[iStartIndex]);
+                // As in the additive path, a block's buffer offset is the sum of the sizes of all
+                // earlier blocks.
+                UInt64 startSize = 0;
+                for (int i = 0; i < iStartIndex; i++)
+                {
+                    startSize += (UInt64)sizeList[i];
+                }
+                iStartOffset = startSize + (startAddr - (UInt64)startAddrList[iStartIndex]);
+                iEndOffset = startSize + (endAddr - (UInt64)startAddrList[iStartIndex]);
             }
 
 

@@ -95,5 +95,24 @@ namespace ChecksumMateNamespace
                 Assert.Contains(":020000040002F8", lines);
             }
         }
+
+        [Fact]
+        public void Crc32OverTheThirdAddressRange()
+        {
+            string folder = TestFiles.NewFolder();
+            string input = TestFiles.S19(0x1000, Data(0x40, 1)) + TestFiles.S19(0x2000, Data(0x40, 2)) + TestFiles.S19(0x3000, Data(0x3C, 3));
+
+            ChecksumMate checksumMate = Generate(folder, "s19", input,
+                "  <AddressRange start=\"1000\" end=\"103F\" />\n" +
+                "  <AddressRange start=\"2000\" end=\"203F\" />\n" +
+                "  <AddressRange start=\"3000\" end=\"303F\" />\n" +
+                "  <ChecksumRange start=\"3000\" end=\"303B\" />\n" +
+                "  <Checksum type=\"crc32\" byte=\"4\" fillbyte=\"00\" address=\"303C\" createfile=\"yes\" />\n");
+
+            UInt32 crc = TestFiles.Crc32(Data(0x3C, 3));
+            Assert.Equal((UInt64)crc, checksumMate.GetChecksum());
+            Dictionary<uint, byte> written = TestFiles.ReadImage(Path.Combine(folder, "out.s19"));
+            Assert.Equal(new byte[] { (byte)(crc >> 24), (byte)(crc >> 16), (byte)(crc >> 8), (byte)crc }, Enumerable.Range(0x303C, 4).Select(a => written[(uint)a]).ToArray());
+        }
     }
 }
