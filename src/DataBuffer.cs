@@ -101,14 +101,18 @@ namespace ChecksumMateNamespace
         {
             UInt64 currentAddr = 0;
             UInt64 startIndex = 0;
-            // Returns the count of bytes copied before the first address outside the range being
-            // tested.
+            // Reads from the range that holds dataAddr and returns the count of bytes copied before
+            // the first address past its end, or 0 when no range holds dataAddr.
             for (int fileCount = 0; fileCount < this.startAddrList.Count; fileCount++)
             {
                 /// 更換至另一個record
                 if (fileCount > 0)
                 {
                     startIndex += (UInt64)this.sizeList[fileCount - 1];
+                }
+                if ((dataAddr < (UInt64)this.startAddrList[fileCount]) || ((UInt64)this.endAddrList[fileCount] < dataAddr))
+                {
+                    continue;
                 }
                 /// record內尋找資料
                 for (UInt64 bytesCount = 0; bytesCount < size; bytesCount++)
@@ -122,14 +126,14 @@ namespace ChecksumMateNamespace
                     /// 超過位址範圍回傳錯誤
                     else
                     {
-                        // This returns on the first range the request does not fit, so later
-                        // ranges are never reached.
                         return bytesCount;
                     }
                 }
+
+                return size;
             }
 
-            return size;
+            return 0;
         }
 
         /// <summary>

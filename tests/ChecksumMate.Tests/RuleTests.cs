@@ -91,6 +91,9 @@ namespace ChecksumMateNamespace
 
             for (UInt64 index = 0; index < 0x60; index++)
                 Assert.Equal(buffer.GetData(index), back.GetData(index));
+            byte[] bytes = new byte[0x30];
+            Assert.Equal(0x20UL, back.GetData(0x10020, 0x30, bytes));
+            Assert.Equal(Enumerable.Range(0x10020, 0x20).Select(a => (byte)(a * 13)), bytes.Take(0x20));
         }
     }
 }
