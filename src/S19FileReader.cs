@@ -25,7 +25,11 @@ namespace ChecksumMateNamespace
             string s19ReadLine = "";
             while ((s19ReadLine = s19ReadFile.ReadLine()) != null)
             {
-                // Lines shorter than two characters throw here, including an empty trailing line.
+                // Lines shorter than a record type, such as an empty trailing line, are skipped.
+                if (s19ReadLine.Length < 2)
+                {
+                    continue;
+                }
                 string lineHeader = s19ReadLine.Substring(0, 2);
                 byte addrByte;
                 if (lineHeader == "S0")
@@ -83,6 +87,10 @@ namespace ChecksumMateNamespace
             string s19ReadLine = "";
             while ((s19ReadLine = s19ReadFile.ReadLine()) != null)
             {
+                if (s19ReadLine.Length < 2)
+                {
+                    continue;
+                }
                 string lineHeader = s19ReadLine.Substring(0, 2);
                 byte addrByte;
                 if (lineHeader == "S0")

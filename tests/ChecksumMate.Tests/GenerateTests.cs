@@ -63,7 +63,7 @@ namespace ChecksumMateNamespace
             byte[] second = Data(0x1C, 3);
             string input = hex
                 ? TestFiles.Hex(0x011000, first) + TestFiles.Hex(0x020000, second) + TestFiles.HexEnd
-                : TestFiles.S19(0x011000, first) + TestFiles.S19(0x020000, second);
+                : TestFiles.S19(0x011000, first) + "\n" + TestFiles.S19(0x020000, second) + "\n";
 
             ChecksumMate checksumMate = Generate(folder, format, input,
                 "  <AddressRange start=\"11000\" end=\"1103F\" />\n" +
