@@ -91,6 +91,8 @@ namespace ChecksumMateNamespace
                 hexWriteFile.WriteLine(hexWriteLine);
             }
 
+            // End-of-file record
+            hexWriteFile.WriteLine(":00000001FF");
             hexWriteFile.Close();
         }
 

@@ -81,6 +81,8 @@ namespace ChecksumMateNamespace
                 }
             }
 
+            // Termination record (S9, S8 or S7 after S1, S2 or S3 records) with start address 0
+            s19WriteFile.WriteLine("S" + (11 - addrByte).ToString() + (addrByte + 1).ToString("X2") + new string('0', addrByte * 2) + ((byte)~(addrByte + 1)).ToString("X2"));
             s19WriteFile.Close();
         }
 

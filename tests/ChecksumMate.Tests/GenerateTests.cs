@@ -88,9 +88,10 @@ namespace ChecksumMateNamespace
             Assert.Equal(0x5A, written[0x011030]);
             PutChecksum(expected, 0x02001C, sum, 4, hex);
             Assert.Equal(expected, written);
+            string[] lines = File.ReadAllLines(output);
+            Assert.Equal(hex ? ":00000001FF" : "S70500000000FA", lines.Last());
             if (hex)
             {
-                string[] lines = File.ReadAllLines(output);
                 Assert.Contains(":020000040001F9", lines);
                 Assert.Contains(":020000040002F8", lines);
             }

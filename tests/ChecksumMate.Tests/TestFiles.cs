@@ -93,7 +93,7 @@ namespace ChecksumMateNamespace
                     for (int i = 0; record[3] == 0 && i < record[0]; i++)
                         image[upper + (uint)(record[1] << 8 | record[2]) + (uint)i] = record[4 + i];
                 }
-                else
+                else if (line[1] <= '3')
                 {
                     byte[] record = Bytes(line.Substring(2));
                     int addressBytes = line[1] - '0' + 1;
