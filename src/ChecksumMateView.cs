@@ -109,6 +109,7 @@ namespace ChecksumMateNamespace
                 textBoxInputFile.Text = openFileDialog.FileName;
                 checksumMate.inputFileFile = openFileDialog.FileName;
             }
+            openFileDialog.Dispose();
         }
 
         private void buttonOutputFileBrowse_Click(object sender, EventArgs e)
@@ -126,20 +127,20 @@ namespace ChecksumMateNamespace
                 filter = "All file (*.*)|*.*|S19 file (*.s19)|*.s19";
             }
 
-            // An open dialog is used for the output path too, so it only lets the user pick a file
-            // that already exists.
-            OpenFileDialog openFileDialog = new OpenFileDialog();
-            openFileDialog.Title = title;
-            openFileDialog.InitialDirectory = "c:\\";
-            openFileDialog.Filter = filter;
-            openFileDialog.FilterIndex = 2;
-            openFileDialog.RestoreDirectory = true;
+            // A save dialog, so a file that does not exist yet can be picked.
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Title = title;
+            saveFileDialog.InitialDirectory = "c:\\";
+            saveFileDialog.Filter = filter;
+            saveFileDialog.FilterIndex = 2;
+            saveFileDialog.RestoreDirectory = true;
 
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                textBoxOutputFile.Text = openFileDialog.FileName;
-                checksumMate.outputFileFile = openFileDialog.FileName;
+                textBoxOutputFile.Text = saveFileDialog.FileName;
+                checksumMate.outputFileFile = saveFileDialog.FileName;
             }
+            saveFileDialog.Dispose();
         }
 
         private void buttonGenerate_Click(object sender, EventArgs e)
