@@ -66,19 +66,19 @@ namespace ChecksumMateNamespace
             else if (this.inputFileFormat == FileFormat.S19)
                 this.s19FileReader.Read(this.inputFileFile, this.dataBuffer);
 
-            UInt64 chageDataAddr;
-            string chageDataData;
+            UInt64 changeDataAddr;
+            string changeDataData;
             for (int i = 0; i < this.changeDataAddressList.Count; i++)
             {
-                chageDataAddr = (UInt64)this.changeDataAddressList[i];
-                chageDataData = (string)this.changeDataDataList[i];
+                changeDataAddr = (UInt64)this.changeDataAddressList[i];
+                changeDataData = (string)this.changeDataDataList[i];
                 // data is a comma-separated list of hex bytes written to consecutive addresses
                 // from the given address; empty entries are skipped.
-                this.tokens = chageDataData.Split(this.delimiter, StringSplitOptions.RemoveEmptyEntries);
+                this.tokens = changeDataData.Split(this.delimiter, StringSplitOptions.RemoveEmptyEntries);
                 for (int j = 0; j < this.tokens.Length; j++)
                 {
-                    this.dataBuffer.SetData(chageDataAddr, Byte.Parse(this.tokens[j], System.Globalization.NumberStyles.AllowHexSpecifier));
-                    chageDataAddr++;
+                    this.dataBuffer.SetData(changeDataAddr, Byte.Parse(this.tokens[j], System.Globalization.NumberStyles.AllowHexSpecifier));
+                    changeDataAddr++;
                 }
             }
 
@@ -138,7 +138,7 @@ namespace ChecksumMateNamespace
             {
                 for (int i = 0; i < this.checksumByte; i++)
                 {
-                    this.dataBuffer.SetData((UInt64)(this.checksumAddress + (UInt64)i), (byte)((this.checksum >> (i * 8)) & 0xff));
+                    this.dataBuffer.SetData(this.checksumAddress + (UInt64)i, (byte)((this.checksum >> (i * 8)) & 0xff));
                 }
             }
             else if (this.inputFileFormat == FileFormat.S19)
