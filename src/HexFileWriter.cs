@@ -30,44 +30,44 @@ namespace ChecksumMateNamespace
 
             string hexWriteLine = "";
             //Hex 行結束碼
-            byte eol;
-            UInt64 param = 0;
+            byte recordChecksum;
+            UInt64 upperAddress = 0;
             //Hex 資料根據totalSize寫入
             for (UInt64 totalSizeCount = 0; totalSizeCount < totalSize; )
             {
                 // Whenever the upper 16 address bits change, an extended linear address record is
                 // emitted instead of data, so the next iteration reissues data at the same
                 // address.
-                if ((currentAddr / (UInt64)0x10000) != param)
+                if ((currentAddr / 0x10000) != upperAddress)
                 {
                     //增加HighAdress變數==========================================================
-                    param = currentAddr / (UInt64)0x10000;
-                    hexWriteLine = ":02000004" + param.ToString("X4");
-                    eol = 0x06;
-                    eol += (byte)((param & 0xff00) >> 8);
-                    eol += (byte)(param & 0xff);
-                    // Two's complement of the byte sum; for param 0x0001 the sum is 0x02+0x04+0x01
-                    // = 0x07, giving checksum 0xF9.
-                    eol = (byte)(0x100 - eol);
-                    hexWriteLine += eol.ToString("X2");
+                    upperAddress = currentAddr / 0x10000;
+                    hexWriteLine = ":02000004" + upperAddress.ToString("X4");
+                    recordChecksum = 0x06;
+                    recordChecksum += (byte)((upperAddress & 0xff00) >> 8);
+                    recordChecksum += (byte)(upperAddress & 0xff);
+                    // Two's complement of the byte sum; for upperAddress 0x0001 the sum is
+                    // 0x02+0x04+0x01 = 0x07, giving checksum 0xF9.
+                    recordChecksum = (byte)(0x100 - recordChecksum);
+                    hexWriteLine += recordChecksum.ToString("X2");
                 }
                 else
                 {
                     hexWriteLine = (":") + byteCount.ToString("X2") + (currentAddr & 0xffff).ToString("X4") + "00";
-                    eol = 0x0;
-                    eol += byteCount;
-                    eol += (byte)((currentAddr & 0xff00) >> 8);
-                    eol += (byte)(currentAddr & 0xff);
+                    recordChecksum = 0x0;
+                    recordChecksum += byteCount;
+                    recordChecksum += (byte)((currentAddr & 0xff00) >> 8);
+                    recordChecksum += (byte)(currentAddr & 0xff);
                     for (byte i = 0; i < byteCount; i++)
                     {
                         // Data is read by buffer index, not by address; this works because ranges
                         // are packed back to back in list order.
                         byte data = dataBuffer.GetData(totalSizeCount + i);
                         hexWriteLine += data.ToString("X2");
-                        eol += data;
+                        recordChecksum += data;
                     }
-                    eol = (byte)(0x100 - eol);
-                    hexWriteLine += eol.ToString("X2");
+                    recordChecksum = (byte)(0x100 - recordChecksum);
+                    hexWriteLine += recordChecksum.ToString("X2");
 
                     totalSizeCount += byteCount;
                     currentAddr += byteCount;

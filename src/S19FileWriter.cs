@@ -28,41 +28,41 @@ namespace ChecksumMateNamespace
             }
 
             string s19WriteLine = "";
-            byte eol;
+            byte recordChecksum;
             //S19 資料根據totalSize寫入
             for (UInt64 totalSizeCount = 0; totalSizeCount < totalSize;)
             {
                 // Any other addrByte keeps the previous line prefix, so only 2, 3 and 4 are valid.
-                if (addrByte == (byte)2)
+                if (addrByte == 2)
                 {
                     // Count field covers address, data and checksum bytes: 16 data bytes with a
                     // 2-byte address gives 0x13.
                     s19WriteLine = "S" + (addrByte - 1).ToString() + (byteCount + addrByte + 1).ToString("X2") + currentAddr.ToString("X4");
                 }
-                else if (addrByte == (byte)3)
+                else if (addrByte == 3)
                 {
                     s19WriteLine = "S" + (addrByte - 1).ToString() + (byteCount + addrByte + 1).ToString("X2") + currentAddr.ToString("X6");
                 }
-                else if (addrByte == (byte)4)
+                else if (addrByte == 4)
                 {
                     s19WriteLine = "S" + (addrByte - 1).ToString() + (byteCount + addrByte + 1).ToString("X2") + currentAddr.ToString("X8");
                 }
 
-                eol = (byte)(byteCount + addrByte + 1); ;
+                recordChecksum = (byte)(byteCount + addrByte + 1);
                 for (byte i = 0; i < addrByte; i++)
                 {
                     // Adds each address byte, lowest first; the order does not change the sum.
-                    eol += (byte)((currentAddr >> (i * 8)) & (UInt64)0xff);
+                    recordChecksum += (byte)((currentAddr >> (i * 8)) & 0xff);
                 }
                 for (byte i = 0; i < byteCount; i++)
                 {
                     byte data = dataBuffer.GetData(totalSizeCount + i);
                     s19WriteLine += data.ToString("X2");
-                    eol += data;
+                    recordChecksum += data;
                 }
                 // S-record checksum is the one's complement of the low byte of the sum.
-                eol ^= (byte)0xff;
-                s19WriteLine += eol.ToString("X2");
+                recordChecksum ^= 0xff;
+                s19WriteLine += recordChecksum.ToString("X2");
 
                 s19WriteFile.WriteLine(s19WriteLine);
 
