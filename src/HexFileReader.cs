@@ -29,7 +29,6 @@ namespace ChecksumMateNamespace
                 string lowerAddress = line.Substring(3, 4);
                 string recordType = line.Substring(7, 2);
                 string recordData = line.Substring(9, iByteCount * 2);
-                string checksum = line.Substring(line.Length - 2, 2);
 
                 if (recordType == "00")
                 {
@@ -85,7 +84,6 @@ namespace ChecksumMateNamespace
                 string lowerAddress = line.Substring(3, 4);
                 string recordType = line.Substring(7, 2);
                 string recordData = line.Substring(9, iByteCount * 2);
-                string checksum = line.Substring(line.Length - 2, 2);
 
                 if (recordType == "00")
                 {
